@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SceneIntro : MonoBehaviour {
+
+	public GameObject background;
+	public GameObject foreground;
+	public Animator animatorIntro;
+
+	void OnEnable(){
+
+		animatorIntro.enabled = true;
+		animatorIntro.gameObject.SetActive(true);
+		background.SetActive(false);
+		foreground.SetActive(false);
+
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Sleep : MonoBehaviour {
+
+	public GameObject sleep;
+	void ShowSleep(){
+		sleep.SetActive(true);
+	}
+}
