@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GameSettings : MonoBehaviour {
 
-	public enum Game { Ready, Paused, Over, Play, Home}
+	public enum Game { Ready, Paused, Over, Play, Home, Intro}
 	public static Game state;
 	public static bool sounds = true;
 	public static GameObject scene;
@@ -66,7 +66,8 @@ public class GameSettings : MonoBehaviour {
 
 	public static bool[] GetCaps()
 	{
-		return PlayerPrefsX.GetBoolArray("Caps");
+		return new bool[] { PlayerPrefsX.GetBool("Cap1"), PlayerPrefsX.GetBool("Cap2"), PlayerPrefsX.GetBool("Cap3"), PlayerPrefsX.GetBool("Cap4"),
+			PlayerPrefsX.GetBool("Cap5"), PlayerPrefsX.GetBool("Cap6"), PlayerPrefsX.GetBool("Cap7"), PlayerPrefsX.GetBool("Cap8") };
 	}
 
 	public static void SaveCaps(int capNumber)

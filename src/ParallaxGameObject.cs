@@ -86,6 +86,7 @@ public class ParallaxGameObject : MonoBehaviour
 
                 firstObject.transform.SetParent(objectPooler.transform);
                 firstObject.transform.position = (Vector3.right * -50);
+                firstObject.SetActive(false);
 
                 switch(map[mapPosition])
                 {
@@ -165,6 +166,7 @@ public class ParallaxGameObject : MonoBehaviour
 
                 firstObject.transform.SetParent(transform);
                 firstObject.transform.position = resetObjectPos;
+                firstObject.SetActive(true);
 
                 counter++;
             }
@@ -174,6 +176,7 @@ public class ParallaxGameObject : MonoBehaviour
 
                 secondObject.transform.SetParent(objectPooler.transform);
                 secondObject.transform.position = (Vector3.right * -50);
+                secondObject.SetActive(false);
 
                 switch(map[mapPosition])
                 {
@@ -253,6 +256,7 @@ public class ParallaxGameObject : MonoBehaviour
                                             
                 secondObject.transform.SetParent(transform);
                 secondObject.transform.position = resetObjectPos;
+                secondObject.SetActive(true);
 
                 counter = 0;
             }

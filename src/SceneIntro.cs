@@ -8,6 +8,7 @@ public class SceneIntro : MonoBehaviour {
 
 	void OnEnable(){
 
+		GameSettings.state = GameSettings.Game.Intro;
 		animatorIntro.enabled = true;
 		animatorIntro.gameObject.SetActive(true);
 		background.SetActive(false);

@@ -149,6 +149,7 @@ public class ScenePlay : MonoBehaviour {
 	
 	public void Play(){
 
+		GameSettings.state = GameSettings.Game.Play;
 		tree1.Play();
 		tree2.Play();
 		tile.Play();

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BirdChick : MonoBehaviour {
+
+	public bool nearChicken;
+}
