@@ -133,6 +133,7 @@ namespace Example
 			play.tile.speed = 4;
 			play.tile.map = new int[] { 2, 3, 1, 4 };
 			play.roadUnderbrush = Obj("roadUnderbrush", scenePlay);
+			play.windSound = home.windSound = Obj("windSound", scenePlay).AddComponent<AudioSource>();
 			play.tree1 = tree1;
 			play.tree2 = tree2;
 
@@ -176,11 +177,14 @@ namespace Example
 			umbrella.level = level;
 			umbrella.scoreUI = scoreUI;
 			umbrella.levelUI = levelUI;
-			Pickup<UmbrellaFruitBomb>("UmbrellaFruitBomb", scenePlay).target = bomb;
+			UmbrellaFruitBomb umbrellaFruitBomb = Pickup<UmbrellaFruitBomb>("UmbrellaFruitBomb", scenePlay);
+			umbrellaFruitBomb.target = bomb;
+			Fill(umbrellaFruitBomb, scenePlay);
 			UmbrellaQueenBee umbrellaQueenBee = Pickup<UmbrellaQueenBee>("UmbrellaQueenBee", scenePlay);
 			umbrellaQueenBee.target = queen;
 			umbrellaQueenBee.queenBeeGoAway = Sprite("queenBeeGoAway", scenePlay, 1, 1, 0, 0, false);
 			umbrellaQueenBee.queenBeeGoAway.AddComponent<AudioSource>();
+			Fill(umbrellaQueenBee, scenePlay);
 
 			SceneScore score = sceneScore.AddComponent<SceneScore>();
 			score.foreground = foreground;
@@ -199,25 +203,30 @@ namespace Example
 				Fill(root);
 		}
 
-		// Gives each field still empty a fresh object named after it, under the script's object:
-		// inactive when the field is a bare object, active with the component otherwise.
 		static void Fill(GameObject go)
 		{
 			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
-				foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-				{
-					if (field.GetValue(script) != null)
-						continue;
-					if (field.FieldType == typeof(GameObject))
-						field.SetValue(script, Obj(field.Name, go, false));
-					else if (typeof(Component).IsAssignableFrom(field.FieldType))
-						field.SetValue(script, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(field.FieldType).Invoke(Obj(field.Name, go), null));
-				}
+				Fill(script, go);
 			List<GameObject> children = new List<GameObject>();
 			foreach (Transform child in go.transform)
 				children.Add(child.gameObject);
 			foreach (GameObject child in children)
 				Fill(child);
+		}
+
+		// Gives each field still empty a fresh object named after it, under the given parent:
+		// inactive when the field is a bare object, active with the component otherwise.
+		static void Fill(MonoBehaviour script, GameObject parent)
+		{
+			foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (field.GetValue(script) != null)
+					continue;
+				if (field.FieldType == typeof(GameObject))
+					field.SetValue(script, Obj(field.Name, parent, false));
+				else if (typeof(Component).IsAssignableFrom(field.FieldType))
+					field.SetValue(script, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(field.FieldType).Invoke(Obj(field.Name, parent), null));
+			}
 		}
 
 		static GameObject Obj(string name, GameObject parent, bool active = true)

@@ -395,6 +395,7 @@ public class Shop : MonoBehaviour {
             if (GameSettings.sounds) { succesSound.Play(); }
             GameSettings.coin = GameSettings.GetCoin();
             GameSettings.coin -= price;
+            GameSettings.electric = GameSettings.GetElectric();
             GameSettings.electric++;
             GameSettings.SaveElectric(GameSettings.electric);
             GameSettings.SaveCoin(GameSettings.coin);

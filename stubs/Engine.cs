@@ -114,11 +114,9 @@ namespace UnityEngine
 			{
 				if (!(c is Renderer r) || r.destroyed)
 					continue;
-				bool active = r.gameObject.activeInHierarchy;
-				bool seen = active && camera.Sees(r.bounds);
-				if (r.visible && !seen && active)
+				if (r.visible && r.gameObject.activeInHierarchy && !camera.Sees(r.bounds))
 					r.gameObject.SendMessage("OnBecameInvisible");
-				r.visible = seen;
+				r.visible = r.gameObject.activeInHierarchy && camera.Sees(r.bounds);
 			}
 		}
 
