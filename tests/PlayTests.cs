@@ -136,14 +136,20 @@ public class PlayTests : GameTest
 	public void TutorialPagesShowTheirButtonsAndMarks()
 	{
 		OpenPlay(tutorialSeen: false);
-		Vector3 marked = Position("pageActive"), first = Position("page1"), next = Position("buttonNext");
+		Vector3 marked = Position("pageActive"), first = Position("page1"), second = Position("page2"), next = Position("buttonNext");
 		Run("send HowToPlay Tutorial true");
 		Assert.True(On("howToPlay2") && On("buttonNext") && On("buttonPrev"));
 		Assert.False(On("howToPlay1") || On("closeButton"));
 		Assert.Equal(first.x, Position("pageActive").x);
 		Assert.Equal(marked.x, Position("page1").x);
 
-		Run("send HowToPlay Tutorial true", "send HowToPlay Tutorial true", "send HowToPlay Tutorial true");
+		Run("send HowToPlay Tutorial true");
+		Assert.True(On("howToPlay3") && On("buttonNext") && On("buttonPrev"));
+		Assert.False(On("howToPlay2") || On("closeButton"));
+		Assert.Equal(second.x, Position("pageActive").x);
+		Assert.Equal(marked.x, Position("page2").x);
+
+		Run("send HowToPlay Tutorial true", "send HowToPlay Tutorial true");
 		Assert.True(On("howToPlay4") && On("closeButton") && On("buttonPrev"));
 		Assert.False(On("howToPlay3") || On("buttonNext"));
 		Assert.Equal(next.x, Position("closeButton").x);
