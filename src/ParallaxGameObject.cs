@@ -48,6 +48,7 @@ public class ParallaxGameObject : MonoBehaviour
 
     public void Play()
     {
+        enabled = true;
         LeanTween.value(gameObject, UpdateSpeed, speed, topSpeed, 2f);
     }
 

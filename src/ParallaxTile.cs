@@ -119,6 +119,7 @@ public class ParallaxTile : MonoBehaviour
 
     public void Play()
     {
+        enabled = true;
         LeanTween.value(gameObject, UpdateSpeed, speed, topSpeed, 2f);
     }
 

@@ -49,9 +49,9 @@ public class Wind : MonoBehaviour {
 	}
 
 	void Update () {
-		// Translate works in local space, and the object also rotates, so the drift path curves.
+		// Moves in world space, so the spin does not turn the drift.
 		move = new Vector3(speedX, speedY, 0) * 2f * Time.deltaTime;
-		transform.Translate(move);
+		transform.Translate(move, Space.World);
 		rotate = Vector3.back *  degrees * Time.deltaTime;
 		transform.Rotate(rotate);
 	}

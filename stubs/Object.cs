@@ -186,6 +186,8 @@ namespace UnityEngine
 	{
 	}
 
+	public enum Space { World, Self }
+
 	// Position is kept relative to the parent, so children move with it; rotation is about z only.
 	public class Transform : Component, IEnumerable
 	{
@@ -228,6 +230,14 @@ namespace UnityEngine
 		{
 			float cos = Mathf.Cos(angle * Mathf.Deg2Rad), sin = Mathf.Sin(angle * Mathf.Deg2Rad);
 			position += new Vector3(move.x * cos - move.y * sin, move.x * sin + move.y * cos, move.z);
+		}
+
+		public void Translate(Vector3 move, Space relativeTo)
+		{
+			if (relativeTo == Space.World)
+				position += move;
+			else
+				Translate(move);
 		}
 
 		public void Rotate(Vector3 eulers)

@@ -57,6 +57,9 @@ public class PlayTests : GameTest
 		Assert.Equal(tree, Position("tree1").x);
 		Assert.Equal(ground, Position("parallaxGameObject").x);
 		Assert.False(Find("parallaxGameObject").GetComponent<ParallaxGameObject>().enabled);
+
+		Run("send ScenePlay Play", "wait 1");
+		Assert.True(Position("parallaxGameObject").x < ground);
 	}
 
 	[Fact]
@@ -199,5 +202,11 @@ public class PlayTests : GameTest
 		Assert.Equal("hills2", copy.sprite.name);
 		Assert.Equal("hills1", hills.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal(18f, copy.transform.position.x - hills.position.x, 2);
+
+		hills.GetComponent<ParallaxTile>().alwaysLoop = false;
+		Run("send ParallaxTile Stop", "wait 2.1");
+		float x = hills.position.x;
+		Run("send ParallaxTile Play", "wait 1");
+		Assert.NotEqual(x, hills.position.x);
 	}
 }

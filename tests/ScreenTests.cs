@@ -73,8 +73,10 @@ public class ScreenTests : GameTest
 	public void WindDriftsSpinningAndComesBackAtItsStart()
 	{
 		Launch();
-		Run("wait 0.5");
-		Assert.NotEqual(7f, Position("Wind").x);
+		// turned half round, it still drifts left
+		Find("Wind").transform.Rotate(new Vector3(0, 0, 180));
+		Run("wait 0.1");
+		Assert.True(Position("Wind").x < 7f);
 		Find("Wind").transform.position = new Vector3(30, 30, 0);
 		Run("wait 0.02");
 		Assert.Equal(7f, Position("Wind").x);
