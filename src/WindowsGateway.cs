@@ -21,15 +21,8 @@ public static class WindowsGateway
         ShowInterstitialWP = () => { };
         RateWP = () => { };
         QuitWP = () => { };
-        Close = () => { };
         TellAFriendWP = (a) => { };
-        ShowBannerWP = () => { };
-        HideBannerWP = () => { };
-        ShowInterstitialWP = () => { };
-        RateWP = () => { };
-        QuitWP = () => { };
-        TellAFriendWP = (a) => { };
-        // Close is assigned last, so by default it quits the application instead of doing nothing.
+        // By default Close quits the application.
         Close = () => { UnityEngine.Application.Quit(); };
     }
 }
