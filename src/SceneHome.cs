@@ -94,8 +94,8 @@ public class SceneHome : MonoBehaviour {
 					AndroidJavaObject alertDialogBuilder = new AndroidJavaObject("android/app/AlertDialog$Builder", activity);
 					alertDialogBuilder.Call<AndroidJavaObject>("setMessage", "Do you really want to exit?");
 					alertDialogBuilder.Call<AndroidJavaObject>("setCancelable", true);
-					alertDialogBuilder.Call<AndroidJavaObject>("setPositiveButton", "Yes", new SceneHome.PositiveButtonListener(this));
-					alertDialogBuilder.Call<AndroidJavaObject>("setNegativeButton", "No", new SceneHome.NegativeButtonListener(this));
+					alertDialogBuilder.Call<AndroidJavaObject>("setPositiveButton", "Yes", new PositiveButtonListener(this));
+					alertDialogBuilder.Call<AndroidJavaObject>("setNegativeButton", "No", new NegativeButtonListener(this));
 					AndroidJavaObject alertDialog = alertDialogBuilder.Call<AndroidJavaObject>("create");
 					alertDialog.Call("show");
 				}));

@@ -38,8 +38,8 @@ public class ScenePlay : MonoBehaviour {
 
         GameSettings.paused = false;
 
-        tree1.GetComponent<SpriteRenderer>().sprite = tree1.GetComponent<Trees>().sprites[0];
-        tree2.GetComponent<SpriteRenderer>().sprite = tree2.GetComponent<Trees>().sprites[1];
+        tree1.GetComponent<SpriteRenderer>().sprite = tree1.sprites[0];
+        tree2.GetComponent<SpriteRenderer>().sprite = tree2.sprites[1];
         tree1.transform.position = new Vector3(1f, tree1.transform.position.y, tree1.transform.position.z);
         tree2.transform.position = new Vector3(1.1f, -3.87f, tree1.transform.position.z);
 
@@ -78,23 +78,23 @@ public class ScenePlay : MonoBehaviour {
 
 		
 		if(idCap == 0){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = null;
+			cap.GetComponent<SpriteRenderer>().sprite = null;
 		}else if(idCap == 1){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = capNumber[0];
+			cap.GetComponent<SpriteRenderer>().sprite = capNumber[0];
 		}else if(idCap == 2){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = capNumber[1];
+			cap.GetComponent<SpriteRenderer>().sprite = capNumber[1];
 		}else if(idCap == 3){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = capNumber[2];
+			cap.GetComponent<SpriteRenderer>().sprite = capNumber[2];
 		}else if(idCap == 4){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = capNumber[3];
+			cap.GetComponent<SpriteRenderer>().sprite = capNumber[3];
 		}else if(idCap == 5){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = capNumber[4];
+			cap.GetComponent<SpriteRenderer>().sprite = capNumber[4];
 		}else if(idCap == 6){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = capNumber[5];
+			cap.GetComponent<SpriteRenderer>().sprite = capNumber[5];
 		}else if(idCap == 7){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = capNumber[6];
+			cap.GetComponent<SpriteRenderer>().sprite = capNumber[6];
 		}else if(idCap == 8){
-			cap.GetComponent<Renderer>().GetComponent<SpriteRenderer>().sprite = capNumber[7];
+			cap.GetComponent<SpriteRenderer>().sprite = capNumber[7];
 		}
 
 		electricShockerText.text = GameSettings.GetElectric().ToString();
@@ -125,7 +125,7 @@ public class ScenePlay : MonoBehaviour {
         {
             if (Input.GetKeyUp(KeyCode.Escape) && closeButton.activeInHierarchy == true)
             {
-                howToPlay.GetComponent<HowToPlay>().CloseTutorial();
+                howToPlay.CloseTutorial();
             }
         }
         
@@ -159,8 +159,8 @@ public class ScenePlay : MonoBehaviour {
 		LeanTween.cancel(tree1.gameObject);
 		LeanTween.cancel(tree2.gameObject);
 		LeanTween.cancel(tile.gameObject);
-		tree1.GetComponent<Trees>().speed = 0;
-		tree2.GetComponent<Trees>().speed = 0;
-		tile.GetComponent<ParallaxGameObject>().speed = 0;
+		tree1.speed = 0;
+		tree2.speed = 0;
+		tile.speed = 0;
 	}
 }

@@ -41,7 +41,7 @@ public class UnityAds : MonoBehaviour
                 // Example: a balance of 250 becomes 350, and that same total goes to both labels
                 // and SaveCoin.
                 GameSettings.coin += 100;
-                if (GameSettings.sounds == true)
+                if (GameSettings.sounds)
                 {
                     coinCountingSound.Play();
                 }
