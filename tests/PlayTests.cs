@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 5, 6, 13 and 14: the play screen, the tutorial and the scrolling ground and backdrop.
+// The play screen, the tutorial and the scrolling ground and backdrop.
 public class PlayTests : GameTest
 {
 	static readonly string[] tips = {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 to 9: the pickups that rescue a chick, burst a fruit bomb and pop a queen bee.
+// The pickups that rescue a chick, burst a fruit bomb and pop a queen bee.
 public class RescueTests : GameTest
 {
 	static List<GameObject> Active(string pool)

@@ -1,8 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 11, 12, 15, 16 and 18: the score and settings screens, drifting effects, animation events
-// and the platform hooks.
+// The score and settings screens, drifting effects, animation events and the platform hooks.
 public class ScreenTests : GameTest
 {
 	[Fact]

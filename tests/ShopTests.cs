@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// Jobs 4, 10 and 17: the shop, the rewarded video and saved progress.
+// The shop, the rewarded video and saved progress.
 public class ShopTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 3: launch, intro and home.
+// Launch, intro and home.
 public class StartTests : GameTest
 {
 	[Fact]
