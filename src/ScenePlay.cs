@@ -104,7 +104,7 @@ public class ScenePlay : MonoBehaviour {
 
     void Update()
     {
-        if ((Input.GetKeyUp(KeyCode.Escape) && GameSettings.state == GameSettings.Game.Play))
+        if (Input.GetKeyUp(KeyCode.Escape) && GameSettings.state == GameSettings.Game.Play)
         {
             UI.GetComponent<UIManager>().Pause(scoreUI);
         }
@@ -123,7 +123,7 @@ public class ScenePlay : MonoBehaviour {
 
         if(closeButton != null) // jika closeButton Null, maka tidak berfungsi
         {
-            if (Input.GetKeyUp(KeyCode.Escape) && closeButton.activeInHierarchy == true)
+            if (Input.GetKeyUp(KeyCode.Escape) && closeButton.activeInHierarchy)
             {
                 howToPlay.CloseTutorial();
             }
@@ -131,7 +131,7 @@ public class ScenePlay : MonoBehaviour {
         
         if (tapButton != null)// jika tapButton Null, maka tidak berfungsi
         {
-            if (Input.GetKeyUp(KeyCode.Escape) && tapButton.activeInHierarchy == true)
+            if (Input.GetKeyUp(KeyCode.Escape) && tapButton.activeInHierarchy)
             {
                 GameSettings.state = GameSettings.Game.Over;
                 UI.GetComponent<UIManager>().OpenScene(sceneHome);
